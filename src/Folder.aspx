@@ -1,0 +1,1 @@
+<%@ Page Language="C#" CodeBehind="Folder.aspx.cs" Inherits="JalraNo.Feedsource.Web.Folder" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" CodeBehind="Main.aspx.cs" Inherits="JalraNo.Feedsource.Web.Default" %>
